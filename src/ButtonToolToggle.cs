@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the real tool and hides its button sprite; only objects named DustRemoverTool or
+/// shinerTool set the fields used on lines 191 and 192.
+/// </summary>
+public class ButtonToolToggle : MonoBehaviour {
+
+	GameObject tool;
+	GameObject toolBtn;
+
+	
+	// Use this for initialization
+	void Start () {
+
+		if(this.gameObject == GameObject.Find("DustRemoverTool")){
+			tool = GameObject.Find("DustRemoverTool");
+			toolBtn = GameObject.Find("DustRemoverBtnObject");
+		}
+
+		if(this.gameObject == GameObject.Find("shinerTool")){
+			tool = GameObject.Find("shinerTool");
+			toolBtn = GameObject.Find("shinerBtnObject");
+		}
+
+		toolBtn.GetComponent<tk2dSprite>().GetComponent<Renderer>().enabled = false;
+		tool.GetComponent<tk2dSprite>().GetComponent<Renderer>().enabled = true;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
