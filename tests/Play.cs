@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+
+// The engine's state is static, so the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Drives the player from code, as standard input would, on a fresh install, and keeps what it
+/// prints.
+/// </summary>
+public sealed class Play : IDisposable
+{
+	readonly StringWriter output = new StringWriter();
+	readonly TextWriter console = Console.Out;
+
+	public Play(params string[] commands)
+	{
+		Console.SetOut(output);
+		PlayerPrefs.values.Clear();
+		typeof(GameManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		Soomla.Store.SoomlaStore.SetPaying(false);
+		Engine.quit = false;
+		Run(commands);
+	}
+
+	public string Output { get { return output.ToString(); } }
+
+	public Play Run(params string[] commands)
+	{
+		foreach (string command in commands) Player.Run(command);
+		return this;
+	}
+
+	public static T Get<T>(string name) where T : Component
+	{
+		return GameObject.Find(name).GetComponent<T>();
+	}
+
+	public void Dispose()
+	{
+		Player.Run("release");
+		Console.SetOut(console);
+	}
+}
