@@ -170,8 +170,8 @@ public class MainMenu : MonoBehaviour {
 
     /// <summary>
     /// Shows the rating dialog when the stored count is a multiple of 6, then adds one to the
-    /// count. A missing key reads as 0, so a fresh install shows it. The count goes up only when
-    /// the dialog is shown.
+    /// count. A missing key reads as 0, so a fresh install shows it. The count goes up on every
+    /// visit until "RatingDialogs" is set.
     /// </summary>
     public IEnumerator ShowRateUsDialog()
     {
@@ -181,11 +181,10 @@ public class MainMenu : MonoBehaviour {
         if (!PlayerPrefsX.GetBool("RatingDialogs"))
         {
 
+            PlayerPrefs.SetInt("rateUsDialog", rateUsDialog + 1);
             if (rateUsDialog % 6 == 0)
             {
 
-                rateUsDialog++;
-                PlayerPrefs.SetInt("rateUsDialog", rateUsDialog);
                 // The one-second wait lets the title finish its one-second drop before the dialog
                 // slides in.
                 yield return new WaitForSeconds(1);

@@ -145,8 +145,9 @@ public static class Player
 			else if (c is AudioSource sound) parts.Add("sound " + (sound.isPlaying ? "playing" : "stopped"));
 			else if (c is MonoBehaviour) parts.Add(c.GetType().Name);
 		}
-		Vector3 at = o.transform.position;
-		Console.WriteLine(name + " at (" + Text(at.x) + ", " + Text(at.y) + "): " + string.Join(", ", parts));
+		Vector3 at = o.transform.position, scale = o.transform.localScale;
+		string scaled = scale.x == 1 && scale.y == 1 ? "" : " scale (" + Text(scale.x) + ", " + Text(scale.y) + ")";
+		Console.WriteLine(name + " at (" + Text(at.x) + ", " + Text(at.y) + ")" + scaled + ": " + string.Join(", ", parts));
 	}
 
 	static string Text(float f) { return Math.Round(f, 3).ToString(CultureInfo.InvariantCulture); }
