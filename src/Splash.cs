@@ -1,4 +1,6 @@
 using UnityEngine;
+using Soomla;
+using Soomla.Store;
 
 public class Splash : MonoBehaviour {
 
@@ -9,6 +11,25 @@ public class Splash : MonoBehaviour {
         // completes.
         GameObject.Find("LoadingBar").GetComponent<Renderer>().enabled = false;
 		StartCoroutine(playScene ());
+
+        // The store starts once a run, however often this scene loads. The ids are in the order
+        // SSTouchScript indexes the goods.
+        if (SoomlaTest.goods == null)
+        {
+            SoomlaStore.Initialize(new SoomlaTest(new string[] { "gloves_and_rings", "nail_colors", "stickers", "textures_and_edge_arts", "remove_ads", "all_packs" }));
+            SoomlaStore.OnItemPurchased += SoomlaTest.itemPurchased;
+        }
+
+        // The first run locks the store's packs and turns ads on.
+        if (PlayerPrefsX.GetBool(AppConstants.IS_FIRST_TIME, true))
+        {
+            PlayerPrefsX.SetBool(AppConstants.REMOVEADS_LOCKED, true);
+            PlayerPrefsX.SetBool(AppConstants.GLOVESANDRINGS_LOCKED, true);
+            PlayerPrefsX.SetBool(AppConstants.STICKERS_LOCKED, true);
+            PlayerPrefsX.SetBool(AppConstants.NAILPOLISHES_LOCKED, true);
+            PlayerPrefsX.SetBool(AppConstants.TEXTURESANDEDGEARTS_LOCKED, true);
+            PlayerPrefsX.SetBool(AppConstants.IS_FIRST_TIME, false);
+        }
 
 	}
 	

@@ -25,10 +25,16 @@ public sealed class Play : IDisposable
 		Run(commands);
 	}
 
+	int lastRun;
+
 	public string Output { get { return output.ToString(); } }
+
+	/// <summary>What the last call to Run printed.</summary>
+	public string Printed { get { return Output.Substring(lastRun); } }
 
 	public Play Run(params string[] commands)
 	{
+		lastRun = output.GetStringBuilder().Length;
 		foreach (string command in commands) Player.Run(command);
 		return this;
 	}

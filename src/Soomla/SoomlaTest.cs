@@ -63,5 +63,23 @@ public class SoomlaTest : IStoreAssets{
         return goods;
     }
 
+	/// <summary>
+	/// The lock that each of the first five goods clears, in the order of the goods; the sixth
+	/// good clears all five.
+	/// </summary>
+	static string[] locks = { AppConstants.GLOVESANDRINGS_LOCKED, AppConstants.NAILPOLISHES_LOCKED, AppConstants.STICKERS_LOCKED, AppConstants.TEXTURESANDEDGEARTS_LOCKED, AppConstants.REMOVEADS_LOCKED };
+
+	public static void itemPurchased(VirtualGood good)
+	{
+		int index = Array.IndexOf(goods, good);
+		for(int i=0;i<locks.Length;i++)
+		{
+			if(index == i || index == locks.Length)
+			{
+				PlayerPrefsX.SetBool(locks[i], false);
+			}
+		}
+	}
+
 	}
 }
