@@ -82,8 +82,8 @@ public class Screen2 : MonoBehaviour
         GameObject.Find("scrubRight").GetComponent<Renderer>().enabled = true;
 
         // The scrub tubes become draggable only after the scrub button is pressed.
-        GameObject.Find("scrubLeft").AddComponent<Drag>();
-        GameObject.Find("scrubRight").AddComponent<Drag>();
+        GameObject.Find("scrubLeft").AddComponent<Drag2d>();
+        GameObject.Find("scrubRight").AddComponent<Drag2d>();
 
         GameObject.Find("ApplyScrubDialog").GetComponent<Animator>().enabled = true;
         GameObject.Find("click").GetComponent<AudioSource>().Play();
