@@ -85,11 +85,9 @@ public class StoreTests
 	public void EveryScreenAsksForItsAdUntilAdsAreBought()
 	{
 		using Play play = new Play("load 0", "wait 3");
-		for (int level = 2; level <= 8; level++) play.Run("load " + level);
-		play.Run("tap stickerBtn", "tap Item1", "tap diamontiesBtn", "tap Item1", "tap nextBtn", "tap gloveBtn", "tap Item1", "tap ringBtn", "tap Item1", "tap nextBtn", "wait 1.9");
-		Assert.DoesNotContain("ad asked for place 7", play.Output);
-		play.Run("wait 0.1", "load 9");
-		Assert.Equal(Enumerable.Range(0, 9).Select(place => "ConsoliAds: ad asked for place " + place), play.Output.Split('\n').Where(line => line.Contains("ad asked")));
+		// Screen7 (level 8) asks for place 7 only after its final stage (LaterStepsTests).
+		play.Run(Enumerable.Range(2, 8).Select(level => "load " + level).ToArray());
+		Assert.Equal(new[] { 0, 1, 2, 3, 4, 5, 6, 8 }.Select(place => "ConsoliAds: ad asked for place " + place), play.Output.Split('\n').Where(line => line.Contains("ad asked")));
 		SoomlaStore.SetPaying(true);
 		play.Run("tap buyRemoveAdsBtn");
 		play.Run(Enumerable.Range(1, 9).Select(level => "load " + level).ToArray());
