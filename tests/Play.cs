@@ -22,6 +22,7 @@ public sealed class Play : IDisposable
 		typeof(GameManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Soomla.Store.SoomlaStore.SetPaying(false);
 		Engine.quit = false;
+		Engine.Load("Empty", () => { });
 		Run(commands);
 	}
 
@@ -37,6 +38,14 @@ public sealed class Play : IDisposable
 		lastRun = output.GetStringBuilder().Length;
 		foreach (string command in commands) Player.Run(command);
 		return this;
+	}
+
+	/// <summary>Makes an object as a scene would hold it.</summary>
+	public static GameObject Place(string name, float x, float y)
+	{
+		GameObject o = new GameObject(name);
+		o.transform.position = new Vector3(x, y, 0);
+		return o;
 	}
 
 	public static T Get<T>(string name) where T : Component
