@@ -85,6 +85,11 @@ public class FirstStepsTests
 		play.Run("tap nextBtn");
 		Assert.False(GameManager.Instance.isLeftScrubShown);
 		Assert.EndsWith("level 4 Screen3 loaded\n", play.Output);
+		play.Run("load 3");
+		GameManager.Instance.isRightScrubShown = true;
+		play.Run("tap backBtn");
+		Assert.False(GameManager.Instance.isRightScrubShown);
+		Assert.EndsWith("level 2 Screen1 loaded\n", play.Output);
 	}
 
 	[Fact]
