@@ -1,12 +1,11 @@
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class ClosingSceneTests
 {
 	static readonly string[] mainButtons = { "Btn_camera", "Btn_facebook", "Btn_Home", "Btn_replay" };
 
-	static bool Shown(string name) { return Play.Get<Renderer>(name).enabled; }
-	static bool Active(string name) { return Play.Get<tk2dButton>(name).enabled; }
 
 	[Fact]
 	public void ThePlaneFliesAcrossThenTheWelcomeTextThenTheButtons()

@@ -1,24 +1,17 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class FirstStepsTests
 {
 	static float Alpha(string name) { return Play.Get<tk2dSprite>(name).color.a; }
-	static bool Shown(string name) { return Play.Get<Renderer>(name).enabled; }
 	static Vector3 At(string name) { return GameObject.Find(name).transform.position; }
 
 	static void AssertAt(string name, float x, float y)
 	{
 		Assert.Equal(x, At(name).x, 3);
 		Assert.Equal(y, At(name).y, 3);
-	}
-
-	static void AssertNextShownOnce()
-	{
-		Assert.True(Shown("nextBtn"));
-		Assert.True(Play.Get<tk2dButton>("nextBtn").enabled);
-		Assert.Single(GameObject.Find("nextBtn").components.OfType<ButtonEffect>());
 	}
 
 	[Fact]

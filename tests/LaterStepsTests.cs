@@ -1,19 +1,12 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class LaterStepsTests
 {
-	static bool Shown(string name) { return Play.Get<Renderer>(name).enabled; }
-	static bool Active(string name) { return Play.Get<tk2dButton>(name).enabled; }
 	static Color ColourOf(string name) { return Play.Get<tk2dSprite>(name).color; }
 	static string SpriteOf(string name) { return Play.Get<tk2dSprite>(name).spriteName; }
-
-	static void AssertNextShownOnce()
-	{
-		Assert.True(Shown("nextBtn") && Active("nextBtn"));
-		Assert.Single(GameObject.Find("nextBtn").components.OfType<ButtonEffect>());
-	}
 
 	/// <summary>The colours of thumbnails 4 to 8, which Painted gives nails 1 to 5.</summary>
 	static readonly Color[] painted = { new Color(249f / 255f, 164f / 255f, 34f / 255f), new Color(0, 255, 255), new Color(215f / 255f, 223f / 255f, 35f / 255f), new Color(250f / 255f, 196f / 255f, 191f / 255f), new Color(0, 0, 128) };

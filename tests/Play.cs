@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -51,6 +52,16 @@ public sealed class Play : IDisposable
 	public static T Get<T>(string name) where T : Component
 	{
 		return GameObject.Find(name).GetComponent<T>();
+	}
+
+	public static bool Shown(string name) { return Get<Renderer>(name).enabled; }
+
+	public static bool Active(string name) { return Get<tk2dButton>(name).enabled; }
+
+	public static void AssertNextShownOnce()
+	{
+		Xunit.Assert.True(Shown("nextBtn") && Active("nextBtn"));
+		Xunit.Assert.Single(GameObject.Find("nextBtn").components.OfType<ButtonEffect>());
 	}
 
 	public void Dispose()
