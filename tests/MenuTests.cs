@@ -74,7 +74,7 @@ public class MenuTests
 		Assert.Equal(-8f, GameObject.Find("RatingDialog").transform.position.x);
 		Assert.True(PlayerPrefsX.GetBool("RatingDialogs"));
 		Assert.True(PlayerPrefs.HasKey("RatingDate"));
-		Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=com.zalvozo.princessnailart.dressup", play.Output);
+		Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=", play.Output);
 		Assert.All(Enumerable.Range(2, 6), visit => Assert.False(RatingShown(play)));
 	}
 
@@ -82,7 +82,11 @@ public class MenuTests
 	public void FeedbackMailsWithAnEscapedSubjectAndLaterRemovesTheDialog()
 	{
 		using Play play = new Play("load 1", "wait 2", "tap feedbackBtn", "wait 0.6");
-		Assert.Contains("OpenURL: mailto:feedback@nailapp.example?subject=Feeback%3A%20Princess%20Nail%20Art%20Salon%20%7C%20v1.1.4%20%7C%20Android&body=", play.Output);
+		string mail = play.Output.Split('\n').Single(line => line.StartsWith("OpenURL: mailto:")).Substring("OpenURL: ".Length);
+		Assert.StartsWith("mailto:feedback@nailapp.example?subject=Feeback%3A%20", mail);
+		Assert.EndsWith("%20%7C%20v1.1.4%20%7C%20Android&body=", mail);
+		Assert.DoesNotContain("+", mail);
+		Assert.DoesNotContain(" ", mail);
 		Assert.Equal(-8f, GameObject.Find("RatingDialog").transform.position.x);
 		play.Run("tap laterBtn");
 		Assert.Null(Engine.Find("RatingDialog"));

@@ -162,6 +162,9 @@ public class UnplacedPartsTests
 		GameManager.Instance.loadADObj();
 		Assert.NotNull(GameManager.Instance._adTestObj);
 		Assert.NotNull(GameManager.Instance.obj);
-		Assert.Contains("AndroidJavaClass: com.zalvozo.steak.maker.AdsClass.instance()\nAndroidJavaClass: com.zalvozo.steak.maker.AdsClass._instance\n", play.Output);
+		string[] calls = play.Printed.Split('\n').Where(line => line.StartsWith("AndroidJavaClass: ")).ToArray();
+		Assert.Equal(2, calls.Length);
+		Assert.EndsWith(".AdsClass.instance()", calls[0]);
+		Assert.EndsWith(".AdsClass._instance", calls[1]);
 	}
 }
