@@ -14,9 +14,11 @@ public static class Player
 
 	public static void Main()
 	{
+		PlayerPrefs.Load();
 		Run("load 0");
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null) Run(line);
+		PlayerPrefs.Save();
 	}
 
 	/// <summary>Runs one command, as typed on standard input.</summary>

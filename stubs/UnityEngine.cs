@@ -4,6 +4,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -337,10 +340,33 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Kept in memory for the run.</summary>
+	/// <summary>
+	/// Kept in memory for the run, and between starts, as Unity keeps them, in the file PlayerPrefs
+	/// in the folder Game of the user's config folder: Player.Main loads them and saves them.
+	/// </summary>
 	public static class PlayerPrefs
 	{
 		internal static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+		static readonly string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Game", "PlayerPrefs");
+
+		/// <summary>Each line of the file: the key, int or string, and the value, key and value escaped as in a URL.</summary>
+		internal static void Load()
+		{
+			if (!File.Exists(file)) return;
+			foreach (string line in File.ReadAllLines(file))
+			{
+				string[] parts = line.Split(' ');
+				string value = Uri.UnescapeDataString(parts[2]);
+				values[Uri.UnescapeDataString(parts[0])] = parts[1] == "int" ? int.Parse(value, CultureInfo.InvariantCulture) : value;
+			}
+		}
+
+		internal static void Save()
+		{
+			Directory.CreateDirectory(Path.GetDirectoryName(file));
+			File.WriteAllLines(file, values.Select(pair => Uri.EscapeDataString(pair.Key) + (pair.Value is int ? " int " : " string ")
+				+ Uri.EscapeDataString(Convert.ToString(pair.Value, CultureInfo.InvariantCulture))));
+		}
 
 		public static int GetInt(string key) { return values.TryGetValue(key, out object v) && v is int i ? i : 0; }
 		public static void SetInt(string key, int value) { values[key] = value; }
