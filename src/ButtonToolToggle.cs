@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows the real tool and hides its button sprite; only objects named DustRemoverTool or
-/// shinerTool set the fields used on lines 191 and 192.
+/// Shows the real tool and hides its button sprite, the object named after the tool with BtnObject
+/// in place of Tool, as DustRemoverBtnObject is DustRemoverTool's.
 /// </summary>
 public class ButtonToolToggle : MonoBehaviour {
 
@@ -12,6 +12,9 @@ public class ButtonToolToggle : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+
+		tool = this.gameObject;
+		toolBtn = GameObject.Find(tool.name.Replace("Tool", "BtnObject"));
 
 		if(this.gameObject == GameObject.Find("DustRemoverTool")){
 			tool = GameObject.Find("DustRemoverTool");

@@ -10,10 +10,13 @@ public class ToolBtnToggle : MonoBehaviour {
 	GameObject toolBtn;
 	
 	/// <summary>
-	/// Only these two objects set tool and toolBtn; attached anywhere else, the lines below act on
-	/// null fields.
+	/// The button is the object named after the tool with BtnObject in place of Tool, as
+	/// shinerBtnObject is shinerTool's.
 	/// </summary>
 	void Start () {
+		tool=this.gameObject;
+		toolBtn= GameObject.Find(tool.name.Replace("Tool", "BtnObject"));
+
 		if(this.gameObject == GameObject.Find("DustRemoverTool"))
 		{
 			tool=GameObject.Find("DustRemoverTool");

@@ -74,6 +74,7 @@ public class UnplacedPartsTests
 		Assert.False(Play.Get<Renderer>("ultrasoundTool").enabled || Play.Get<Renderer>("ultrasoundAnim").enabled || Play.Get<Renderer>("ecgAnim").enabled);
 		play.Run("press ultrasoundTool", "move 2 0 5");
 		Assert.False(Play.Get<Renderer>("ultrasoundAnim").enabled);
+		Assert.True(Play.Shown("ultrasoundTool") && !Play.Shown("ultrasoundBtnObject"));
 		play.Run("move 0 0 5");
 		Assert.Null(Play.Get<Drag>("ultrasoundTool"));
 		Assert.Equal(new Vector2(1, 1), (Vector2)tool.transform.position);
@@ -86,6 +87,8 @@ public class UnplacedPartsTests
 		Assert.False(Play.Get<Renderer>("ultrasoundAnim").enabled || Play.Get<Renderer>("ecgAnim").enabled || Play.Get<Renderer>("ECGtray").enabled);
 		Assert.False(Play.Get<tk2dSpriteAnimator>("ecgAnim").Playing);
 		Assert.NotNull(Play.Get<ToolBtnToggle>("ultrasoundTool"));
+		Assert.True(Play.Shown("ultrasoundBtnObject") && !Play.Shown("ultrasoundTool"));
+		Assert.DoesNotContain("Error", play.Output);
 		Assert.True(Play.Get<AudioSource>("Positive").isPlaying);
 		Assert.NotNull(Play.Get<Drag>("StethoTool"));
 		Assert.True(GameManager.Instance.isFirstThreetoolsUSed);
