@@ -91,7 +91,7 @@ public class NailPolishColorSelection : MonoBehaviour {
                 GameObject.Find("POP UP").GetComponent<AudioSource>().Play();
                 GameManager.Instance.rValue = 0f;
                 GameManager.Instance.gValue = 0f;
-                GameManager.Instance.bValue = 128f;
+                GameManager.Instance.bValue = 128f / 255f;
                 break;
             case 9:
                 GameObject.Find("POP UP").GetComponent<AudioSource>().Play();

@@ -73,7 +73,7 @@ public class Screen7 : MonoBehaviour {
 			GameObject.Find("nextBtn").GetComponent<Renderer>().enabled=true;
 			GameObject.Find("nextBtn").AddComponent<ButtonEffect>();
 			isNextBtnShown=true;
-			GameObject.Find("Particle System").GetComponent<ParticleSystem>().Stop();
+			GameObject.Find("Particle System").GetComponent<ParticleSystem>().Play();
 			// Raising the sorting order to 20 puts the particles in front of the nail art.
 			GameObject.Find("Particle System").GetComponent<Renderer>().sortingOrder=20;
 			StartCoroutine(stopParticles());
@@ -85,7 +85,7 @@ public class Screen7 : MonoBehaviour {
 			GameObject.Find("nextBtn").GetComponent<Renderer>().enabled=true;
 			GameObject.Find("nextBtn").AddComponent<ButtonEffect>();
 			isNextBtnShown2=true;
-			GameObject.Find("Particle System").GetComponent<ParticleSystem>().Stop();
+			GameObject.Find("Particle System").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("Particle System").GetComponent<Renderer>().sortingOrder=20;
 			StartCoroutine(stopParticles());
 		}

@@ -9,7 +9,7 @@ public class LaterStepsTests
 	static string SpriteOf(string name) { return Play.Get<tk2dSprite>(name).spriteName; }
 
 	/// <summary>The colours of thumbnails 4 to 8, which Painted gives nails 1 to 5.</summary>
-	static readonly Color[] painted = { new Color(249f / 255f, 164f / 255f, 34f / 255f), new Color(0, 255, 255), new Color(215f / 255f, 223f / 255f, 35f / 255f), new Color(250f / 255f, 196f / 255f, 191f / 255f), new Color(0, 0, 128) };
+	static readonly Color[] painted = { new Color(249f / 255f, 164f / 255f, 34f / 255f), new Color(0, 255, 255), new Color(215f / 255f, 223f / 255f, 35f / 255f), new Color(250f / 255f, 196f / 255f, 191f / 255f), new Color(0, 0, 128f / 255f) };
 
 	/// <summary>Through step 4, as the game comes to the later steps: nail i takes colour i + 3.</summary>
 	static Play Painted(params string[] then)
@@ -123,6 +123,7 @@ public class LaterStepsTests
 		play.Run("tap diamontiesBtn", "tap Item2");
 		Assert.Equal("diamonty2", GameManager.Instance.stickers.Cast<GameObject>().Last().GetComponent<tk2dSprite>().spriteName);
 		AssertNextShownOnce();
+		Assert.True(Play.Get<ParticleSystem>("Particle System").isPlaying);
 		PlayerPrefsX.SetBool(AppConstants.GLOVESANDRINGS_LOCKED, true);
 		play.Run("tap nextBtn", "wait 1.5");
 		Assert.Equal("UseRingsAndGloves", SpriteOf("dialogStickers"));
@@ -135,6 +136,7 @@ public class LaterStepsTests
 		Assert.Equal("ring_6", SpriteOf("ring"));
 		Assert.True(Shown("glove") && Shown("ring"));
 		AssertNextShownOnce();
+		Assert.True(Play.Get<ParticleSystem>("Particle System").isPlaying);
 		PlayerPrefsX.SetBool(AppConstants.REMOVEADS_LOCKED, true);
 		play.Run("tap nextBtn", "wait 1.9");
 		Assert.DoesNotContain("AD Shown", play.Output);
