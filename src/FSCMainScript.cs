@@ -26,7 +26,7 @@ public class FSCMainScript : MonoBehaviour
         {
             if (instance == null)
             {
-                instance = new FSCMainScript();
+                instance = new GameObject("FSCMainScript").AddComponent<FSCMainScript>();
             }
             return instance;
         }

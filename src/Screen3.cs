@@ -118,13 +118,13 @@ public class Screen3 : MonoBehaviour {
 			if(GameObject.Find("shinerTrans").GetComponent<Collider>().bounds.Intersects(GameObject.Find("lefthandNail"+i).GetComponent<Collider>().bounds))
 			{
 				StartCoroutine(showShinnedNails(i,"left"));
-			}else{
+			}else if((Vector2)GameObject.Find("NailShiningParticle").transform.position == (Vector2)GameObject.Find("lefthandPolishedNail"+i).transform.position){
 				GameObject.Find("NailShiningParticle").GetComponent<ParticleSystem>().Stop();
 			}
 			if(GameObject.Find("shinerTrans").GetComponent<Collider>().bounds.Intersects(GameObject.Find("righthandNail"+i).GetComponent<Collider>().bounds))
 			{
 				StartCoroutine(showShinnedNails(i,"right"));
-			}else{
+			}else if((Vector2)GameObject.Find("NailShiningParticle").transform.position == (Vector2)GameObject.Find("righthandPolishedNail"+i).transform.position){
 				GameObject.Find("NailShiningParticle").GetComponent<ParticleSystem>().Stop();
 			}
 		}
