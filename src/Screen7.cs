@@ -4,7 +4,7 @@ using System.Timers;
 using UnityEngine;
 
 /// <summary>
-/// Decoration screen reached after painting, run in two stages counted by nextBtn: first stickers
+/// Decoration screen reached after painting, run in two stages: first stickers
 /// and gems, then gloves and rings, then the finished frame.
 /// </summary>
 public class Screen7 : MonoBehaviour {
@@ -12,7 +12,7 @@ public class Screen7 : MonoBehaviour {
 	/// 0 while on stickers and gems, 1 while on gloves and rings; any other value makes
 	/// nextBtnPressed do nothing.
 	/// </summary>
-	int nextBtn;
+	int stage;
 	/// <summary>
 	/// Each flag lets its Update branch reveal the next button once, so ButtonEffect is added only
 	/// once per stage.
@@ -21,7 +21,7 @@ public class Screen7 : MonoBehaviour {
 	bool isNextBtnShown2;
 	
 	void Start(){
-		nextBtn=0;
+		stage=0;
 		// Start clears the previous session's stickers and item flags so the next button cannot
 		// show before anything is placed this time.
 		GameManager.Instance.stickers=new ArrayList();
@@ -78,7 +78,7 @@ public class Screen7 : MonoBehaviour {
 			GameObject.Find("Particle System").GetComponent<Renderer>().sortingOrder=20;
 			StartCoroutine(stopParticles());
 		}
-		// The stage 2 check is independent of nextBtn, so it relies only on the ring and glove
+		// The stage 2 check does not read stage, so it relies only on the ring and glove
 		// flags.
 		if(GameManager.Instance.isRingUsed==true && GameManager.Instance.isGlovesUsed==true && isNextBtnShown2==false){
 			GameObject.Find("nextBtn").GetComponent<tk2dButton>().enabled=true;
@@ -109,8 +109,8 @@ public class Screen7 : MonoBehaviour {
 		GameManager.Instance.selectedItem="sticker";
 		GameObject.Find("DialogBox").transform.position= new Vector2(0f,-0.7830197f);
 		for (int i=1; i<=12; i++) {
-			string num="sticker"+i;
-			GameObject.Find("Item"+i).GetComponent<tk2dSprite>().SetSprite(num);
+			string name="sticker"+i;
+			GameObject.Find("Item"+i).GetComponent<tk2dSprite>().SetSprite(name);
 		}
 	}
 	void diamontyBtnPressed()
@@ -119,8 +119,8 @@ public class Screen7 : MonoBehaviour {
 		GameManager.Instance.selectedItem="diamonty";
 		GameObject.Find("DialogBox").transform.position= new Vector2(0f,-0.7830197f);
 		for (int i=1; i<=12; i++) {
-			string num="diamonty"+i;
-			GameObject.Find("Item"+i).GetComponent<tk2dSprite>().SetSprite(num);
+			string name="diamonty"+i;
+			GameObject.Find("Item"+i).GetComponent<tk2dSprite>().SetSprite(name);
 		}
 	}
 	void gloveBtnPressed()
@@ -130,8 +130,8 @@ public class Screen7 : MonoBehaviour {
 		GameObject.Find("DialogBox").transform.position= new Vector2(0f,-0.7830197f);
 		for (int i=1; i<=12; i++) {
 			GameObject.Find("Item"+i).GetComponent<tk2dSprite>().scale=new Vector2 (1f,1f);
-			string num="glove_thumb_"+i;
-			GameObject.Find("Item"+i).GetComponent<tk2dSprite>().SetSprite(num);
+			string name="glove_thumb_"+i;
+			GameObject.Find("Item"+i).GetComponent<tk2dSprite>().SetSprite(name);
 		}
 	}
 	void ringBtnPressed()
@@ -141,8 +141,8 @@ public class Screen7 : MonoBehaviour {
 		GameObject.Find("DialogBox").transform.position= new Vector2(0f,-0.7830197f);
 		for (int i=1; i<=12; i++) {
 			GameObject.Find("Item"+i).GetComponent<tk2dSprite>().scale=new Vector2 (1f,1f);
-			string num="ring_thumb_"+i;
-			GameObject.Find("Item"+i).GetComponent<tk2dSprite>().SetSprite(num);
+			string name="ring_thumb_"+i;
+			GameObject.Find("Item"+i).GetComponent<tk2dSprite>().SetSprite(name);
 		}
 	}
 	
@@ -151,7 +151,7 @@ public class Screen7 : MonoBehaviour {
 	/// </summary>
 	IEnumerator nextBtnPressed()
 	{
-		if(nextBtn==0){
+		if(stage==0){
 			GameObject.Find("POP UP - 01").GetComponent<AudioSource>().Play();
 			GameObject.Find("dialogStickers").GetComponent<tk2dSprite>().SetSprite("UseRingsAndGloves");
 			iTween.MoveTo(GameObject.Find("dialogStickers"),iTween.Hash("x",0,"easeType", iTween.EaseType.easeInOutBack,"time",1f,"oncomplete","","oncompletetarget",transform.gameObject));
@@ -178,10 +178,10 @@ public class Screen7 : MonoBehaviour {
 			}
 			// Advancing here means a second press runs the completion branch instead of repeating
 			// this one.
-			nextBtn++;
+			stage++;
 			Debug.Log ("On scene 8");
 		}
-		else if(nextBtn==1){
+		else if(stage==1){
 			GameObject.Find("completion_sound").GetComponent<AudioSource>().Play();
 			GameObject.Find("frame").GetComponent<Animator>().enabled=true;
 			GameObject.Find("whiteImg").GetComponent<Renderer>().enabled=true;
