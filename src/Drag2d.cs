@@ -16,7 +16,7 @@ public class Drag2d : MonoBehaviour
 	/// order.
 	/// </summary>
 	public static Vector2 setPosOnUP;
-	public static Vector2 staringPos;
+	public static Vector2 startingPos;
 	public Vector2 dummLensPos;
 
 	
@@ -50,7 +50,7 @@ public class Drag2d : MonoBehaviour
 			
 			// For remembering screen point
 			setPosOnUP = gameObject.transform.position;
-			staringPos = this.gameObject.transform.position;
+			startingPos = this.gameObject.transform.position;
             
 			z = gameObject.transform.GetComponent<Renderer>().sortingOrder;
 			
@@ -188,7 +188,7 @@ public class Drag2d : MonoBehaviour
 		once = false;
 
 		// The object always returns to where the drag began, whatever it was dropped on.
-		gameObject.transform.position = staringPos;
+		gameObject.transform.position = startingPos;
         if (GameObject.Find("DUSTER").GetComponent<AudioSource>().isPlaying)
         {
             GameObject.Find("DUSTER").GetComponent<AudioSource>().Stop();
