@@ -16,10 +16,6 @@ public class FSCMainScript : MonoBehaviour
     private Vector3 screenPoint;
 	private Vector3 offset;
 
-    public FSCMainScript()
-    {
-    }
-
     public static FSCMainScript Instance
     {
         get

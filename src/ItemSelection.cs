@@ -99,10 +99,10 @@ public class ItemSelection : MonoBehaviour {
 				// instead of replacing the last one.
 				GameObject sticker = new GameObject("blink");
 				// The parent is this item's grandparent, so the item has to sit two levels down.
-				sticker.transform.parent = this.gameObject.transform.parent.transform.parent;
+				sticker.transform.parent = this.gameObject.transform.parent.parent;
 				
 				tk2dSprite sprite = sticker.AddComponent<tk2dSprite>();
-				sprite.GetComponent<tk2dSprite>().Collection = Resources.Load("Screen6Data/Screen6", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
+				sprite.Collection = Resources.Load("Screen6Data/Screen6", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
 				Debug.Log("sticker" + itemNum);
 				sprite.SetSprite(sprite.Collection.GetSpriteIdByName("sticker"+itemNum));
 				
@@ -127,10 +127,10 @@ public class ItemSelection : MonoBehaviour {
 			if(itemNum<=9 || !PlayerPrefsX.GetBool("STICKERS_LOCKED")){
 				GameManager.Instance.isDiamontyUsed = true;
 				GameObject diamonty = new GameObject("blink");
-				diamonty.transform.parent = this.gameObject.transform.parent.transform.parent;
+				diamonty.transform.parent = this.gameObject.transform.parent.parent;
 				
 				tk2dSprite sprite = diamonty.AddComponent<tk2dSprite>();
-				sprite.GetComponent<tk2dSprite>().Collection = Resources.Load("Screen6Data/Screen6", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
+				sprite.Collection = Resources.Load("Screen6Data/Screen6", typeof(tk2dSpriteCollectionData)) as tk2dSpriteCollectionData;
 				Debug.Log("diamonty" + itemNum);
 				sprite.SetSprite(sprite.Collection.GetSpriteIdByName("diamonty"+itemNum));
 				

@@ -52,7 +52,6 @@ public class MainMenu : MonoBehaviour {
 
     private void playBtnPressed()
     {
-        GameObject obj = GameObject.Find("playBtn");
         Application.LoadLevel(2);
     }
 

@@ -22,11 +22,11 @@ public class NotificationManager : MonoBehaviour
 	}
 	void TriggerNotifications ()
 	{
-		foreach (var _n in notifications) {
+		foreach (var notification in notifications) {
 			// One text is picked at random per entry. The integer Random.Range excludes its upper
 			// bound, so the index stays in range, but an empty text list throws.
 			SA_Singleton<AndroidNotificationManager>.instance.ScheduleLocalNotification (
-				string.Empty + notifcationTitle, _n.notifcationText [Random.Range (0, _n.notifcationText.Count)], getTime (_n));
+				string.Empty + notifcationTitle, notification.notifcationText [Random.Range (0, notification.notifcationText.Count)], getTime (notification));
 
 		}
 
@@ -62,7 +62,6 @@ public class NotificationManager : MonoBehaviour
 	/// </summary>
 	int getTime (FireNotifcations notif)
 	{
-		int _time = getSecondFromDay (notif.day) + getSecondFromHour (notif.hours) + getSecondFromMinute (notif.min);
-		return _time;
+		return getSecondFromDay (notif.day) + getSecondFromHour (notif.hours) + getSecondFromMinute (notif.min);
 	}
 }

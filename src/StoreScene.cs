@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class StoreScene : MonoBehaviour
 {
-	public StoreScene()
-	{
-	}
-
 	private void Start()
 	{
 		// Ads show only while the removal purchase hasn't cleared this flag.
