@@ -1,6 +1,6 @@
 // The player: the engine's part, in place of the Unity editor, and the program's start. There are
-// no scene files: it makes each level's objects (../shared/levels.md), attaches their scripts,
-// wires their buttons, runs the frames and takes typed commands, one a line.
+// no scene files: it makes each level's objects, attaches their scripts, wires their buttons, runs
+// the frames and takes typed commands, one a line.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -5,7 +5,7 @@ using Xunit;
 
 public class StoreTests
 {
-	/// <summary>The locks in the order of the goods that clear them (gaps.md section 8).</summary>
+	/// <summary>The locks in the order of the goods that clear them.</summary>
 	static readonly string[] locks = { AppConstants.GLOVESANDRINGS_LOCKED, AppConstants.NAILPOLISHES_LOCKED, AppConstants.STICKERS_LOCKED, AppConstants.TEXTURESANDEDGEARTS_LOCKED, AppConstants.REMOVEADS_LOCKED };
 	static readonly string[] buyButtons = { "buyGlovesAndRingsBtn", "buyNailColorsBtn", "buyStickersBtn", "buyTexturesAndEdgeArtsBtn", "buyRemoveAdsBtn", "buyAllBtn" };
 
