@@ -4,8 +4,8 @@ using System.Timers;
 using UnityEngine;
 
 /// <summary>
-/// Decoration screen reached after painting, run in two stages: first stickers
-/// and gems, then gloves and rings, then the finished frame.
+/// Decoration screen reached after painting, run in two stages: first stickers and gems, then
+/// gloves and rings, then the finished frame.
 /// </summary>
 public class Screen7 : MonoBehaviour {
 	/// <summary>
